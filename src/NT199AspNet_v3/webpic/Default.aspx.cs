@@ -39,15 +39,15 @@ namespace NT199ASP.Net
                 string shaLocalString = DBHelper.Sha1(Session["Message"].ToString() +localKey);
                 if (receiveString.Equals(shaLocalString))
                 {
-                    DBHelper.Alertto("登陆成功", "LoginOk.aspx");
+                    DBHelper.Alertto("登陆成功", "LoginOK.aspx");
                 }
                 else
                 {
-                    DBHelper.Alertto("登陆失败", "Login.aspx");
+                    DBHelper.Alertto("登陆失败", "Default.aspx");
                 }
             }
             else {
-                DBHelper.Alertto("此账号不存在", "Login.aspx");
+                DBHelper.Alertto("此账号不存在", "Default.aspx");
             }
 
         }

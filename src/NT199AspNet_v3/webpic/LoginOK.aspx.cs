@@ -23,7 +23,7 @@ namespace NT199ASP.Net
         protected void Button6_Click(object sender, EventArgs e)
         {
 
-            DBHelper.Alertto("登出成功", "Login.aspx");
+            DBHelper.Alertto("登出成功", "Default.aspx");
 
         }
 

@@ -31,15 +31,12 @@ namespace System.Data.OleDb
     public class OleDbCommand : IDisposable
     {
         SqliteCommand command;
+        public SqliteParameterCollection Parameters;
 
         public OleDbCommand(string sql, OleDbConnection connection)
         {
             command = new SqliteCommand(sql, connection.Sqlite);
-        }
-
-        public SqliteParameterCollection Parameters
-        {
-            get { return command.Parameters; }
+            Parameters = command.Parameters;
         }
 
         public OleDbDataReader ExecuteReader()

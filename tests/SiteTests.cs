@@ -8,26 +8,26 @@ using Xunit;
 
 namespace Tests
 {
-    //说明：用 start 启动站点，在 Chromium 里测，测完都关掉
-    public class Site : IDisposable
+    //说明：每个测试用 start 启动站点，测完关掉
+    public class SiteTests : IDisposable
     {
-        public ChromeDriver Driver;
+        ChromeDriver driver;
         WebDriverWait wait;
         Process start = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "/../../../../start");
 
-        public Site()
+        public SiteTests()
         {
             var options = new ChromeOptions { BinaryLocation = "/usr/bin/chromium" };
             options.AddArguments("--headless", "--no-sandbox", "--disable-background-networking");
-            Driver = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin", "chromedriver"), options);
-            wait = new WebDriverWait(Driver, TimeSpan.FromSeconds(60));
+            driver = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin", "chromedriver"), options);
+            wait = new WebDriverWait(driver, TimeSpan.FromSeconds(60));
             wait.IgnoreExceptionTypes(typeof(NoAlertPresentException), typeof(NoSuchElementException));
         }
 
-        //说明：点按钮，接受弹窗，等到了 page 再返回弹窗文字
-        public string Click(string button, string page)
+        //说明：点按钮，等弹窗和 page
+        string Click(string button, string page)
         {
-            Driver.FindElement(By.Id(button)).Click();
+            driver.FindElement(By.Id(button)).Click();
             var alert = wait.Until(d => d.SwitchTo().Alert());
             var text = alert.Text;
             alert.Accept();
@@ -35,37 +35,56 @@ namespace Tests
             return text;
         }
 
-        //说明：打开登录页，用脚本改 Key，再用 PIN 登录
-        public string Login(string script, string pin, string page)
+        void Fill(params string[] fields)
         {
-            wait.Until(d => { d.Url = "http://127.0.0.1:8080/Default.aspx"; return d.FindElement(By.Id("password")); }).SendKeys(pin);
-            Driver.ExecuteScript(script);
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                driver.FindElement(By.Id(fields[i])).Clear();
+                driver.FindElement(By.Id(fields[i])).SendKeys(fields[i + 1]);
+            }
+        }
+
+        //说明：用脚本改 Key 后登录
+        string Login(string script, string pin, string page)
+        {
+            wait.Until(d => { d.Url = "http://127.0.0.1:8080/Default.aspx"; return d.FindElement(By.Id("password")); });
+            driver.ExecuteScript(script);
+            Fill("password", pin);
             return Click("Button1", page);
         }
 
         public void Dispose()
         {
-            Driver.Quit();
+            driver.Quit();
             Process.Start("kill", start.Id.ToString()).WaitForExit();
-        }
-    }
-
-    public class SiteTests : IClassFixture<Site>
-    {
-        Site site;
-
-        public SiteTests(Site site)
-        {
-            this.site = site;
         }
 
         [Fact]
         public void SignInAndOut()
         {
-            Assert.Equal("登陆成功", site.Login("localStorage.clear()", "1234", "LoginOK.aspx"));
-            Assert.Equal("登出成功", site.Click("Button6", "Default.aspx"));
-            Assert.Equal("登陆失败", site.Login("localStorage.NT199 = '{\"id\":\"NT199-0001\",\"seed\":\"x\",\"pin\":\"1234\"}'", "1234", "Default.aspx"));
-            Assert.Equal("此账号不存在", site.Login("localStorage.NT199 = '{\"id\":\"x\",\"pin\":\"1234\"}'", "1234", "Default.aspx"));
+            Assert.Equal("登陆成功", Login("", "1234", "LoginOK.aspx"));
+            Assert.Equal("登出成功", Click("Button6", "Default.aspx"));
+            Assert.Equal("登陆失败", Login("NT199.set('seed', 'x')", "1234", "Default.aspx"));
+            Assert.Equal("此账号不存在", Login("NT199.set('id', 'x')", "1234", "Default.aspx"));
+        }
+
+        [Fact]
+        public void WorkOnKey()
+        {
+            Login("", "1234", "LoginOK.aspx");
+            Fill("addWrite", "2", "bufferWrite", "abcdef", "addRead", "4", "lenRead", "3", "url", "u", "keyName", "n");
+            foreach (var button in new[] { "Button2", "Button1", "Button3", "Button4" })
+            {
+                driver.FindElement(By.Id(button)).Click();
+            }
+            Assert.Equal("cde", driver.FindElement(By.Id("bufferRead")).GetDomProperty("value"));
+            Assert.Equal("u n", driver.ExecuteScript("return NT199.key().url + ' ' + NT199.key().name"));
+            Fill("oldPwd", "1234", "newPwd", "5678", "twoPwd", "0000");
+            Assert.Equal("两次密码不一致", Click("Button5", "LoginOK.aspx"));
+            Fill("twoPwd", "5678");
+            Assert.Equal("PIN 已修改", Click("Button5", "LoginOK.aspx"));
+            Assert.Equal("PIN 错误", Login("", "1234", "Default.aspx"));
+            Assert.Equal("登陆成功", Login("", "5678", "LoginOK.aspx"));
         }
     }
 

@@ -1,4 +1,4 @@
-//说明：System.Data.OleDb（Jet/Access）的替身，只含 MyDbConn 调用的成员，交给 SQLite (Mono.Data.Sqlite)
+//说明：System.Data.OleDb（Jet/Access）的替身，交给 Mono.Data.Sqlite
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb

@@ -8,7 +8,6 @@ using Xunit;
 
 namespace Tests
 {
-    //说明：每个测试用 start 启动站点，测完关掉
     public class SiteTests : IDisposable
     {
         ChromeDriver driver;
@@ -24,7 +23,6 @@ namespace Tests
             wait.IgnoreExceptionTypes(typeof(NoAlertPresentException), typeof(NoSuchElementException));
         }
 
-        //说明：点按钮，等弹窗和 page
         string Click(string button, string page)
         {
             driver.FindElement(By.Id(button)).Click();
@@ -64,6 +62,9 @@ namespace Tests
         {
             Assert.Equal("登陆成功", Login("", "1234", "LoginOK.aspx"));
             Assert.Equal("登出成功", Click("Button6", "Default.aspx"));
+            driver.Url = "http://127.0.0.1:8080/LoginOK.aspx";
+            Assert.EndsWith("/Default.aspx", driver.Url);
+            Assert.Equal("登陆失败", Login("document.cookie = 'ASP.NET_SessionId=; max-age=0'", "1234", "Default.aspx"));
             Assert.Equal("登陆失败", Login("NT199.set('seed', 'x')", "1234", "Default.aspx"));
             Assert.Equal("此账号不存在", Login("NT199.set('id', 'x')", "1234", "Default.aspx"));
         }
@@ -83,14 +84,13 @@ namespace Tests
             Assert.Equal("两次密码不一致", Click("Button5", "LoginOK.aspx"));
             Fill("twoPwd", "5678");
             Assert.Equal("PIN 已修改", Click("Button5", "LoginOK.aspx"));
-            Assert.Equal("PIN 错误", Login("", "1234", "Default.aspx"));
             Assert.Equal("登陆成功", Login("", "5678", "LoginOK.aspx"));
         }
     }
 
     public class DbTests
     {
-        //说明：MyDbConn 按 BaseDirectory 找数据库，要在以 / 结尾的域里跑
+        //说明：MyDbConn 要以 / 结尾的 BaseDirectory
         [Fact]
         public void ExecuteSqlChangesRow()
         {

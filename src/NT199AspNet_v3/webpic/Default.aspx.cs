@@ -36,9 +36,10 @@ namespace NT199ASP.Net
 
             if (localKey != "" && localKey != null)
             {
-                string shaLocalString = DBHelper.Sha1(Session["Message"].ToString() +localKey);
+                string shaLocalString = DBHelper.Sha1(Session["Message"] +localKey);
                 if (receiveString.Equals(shaLocalString))
                 {
+                    Session["IAID"] = IAID;
                     DBHelper.Alertto("登陆成功", "LoginOK.aspx");
                 }
                 else

@@ -11,7 +11,8 @@ namespace NT199ASP.Net
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (Session["IAID"] == null)
+                Response.Redirect("Default.aspx");
         }
 
         protected void TextBox8_TextChanged(object sender, EventArgs e)
@@ -22,7 +23,7 @@ namespace NT199ASP.Net
         //登出事件
         protected void Button6_Click(object sender, EventArgs e)
         {
-
+            Session.Clear();
             DBHelper.Alertto("登出成功", "Default.aspx");
 
         }

@@ -17,10 +17,7 @@ namespace App_Code
         //SHA1加密
         public static string Sha1(string str)
         {
-            string cl = str;
-            string pwd;
-            pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(cl, "sha1").ToLower();
-            return pwd;
+            return FormsAuthentication.HashPasswordForStoringInConfigFile(str, "sha1").ToLower();
         }
 
         //输出弹出框

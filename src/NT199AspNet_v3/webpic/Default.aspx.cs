@@ -16,14 +16,14 @@ namespace NT199ASP.Net
             if (!IsPostBack)
             {
                 byte[] randomBytes = new byte[32];
-                using (RNGCryptoServiceProvider RD = new RNGCryptoServiceProvider())
+                using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
                 {
-                    RD.GetBytes(randomBytes);
+                    rng.GetBytes(randomBytes);
                 }
-                string StrA = "";
-                for (int i = 0; i < 32; i++)
-                    StrA = StrA + Convert.ToChar(97 + randomBytes[i] % 25);
-                Session["Message"] = StrA;
+                string challenge = "";
+                for (int i = 0; i < randomBytes.Length; i++)
+                    challenge = challenge + Convert.ToChar(97 + randomBytes[i] % 25);
+                Session["Message"] = challenge;
             }
            
         }
